@@ -29,10 +29,11 @@ namespace Renrovex.Erz.Stubs
             if (operation is CreateTableOperation create)
             {
                 var key = create.PrimaryKey?.Columns ?? new List<string>();
-                var columns = create.Columns.Select(c => key.Count == 1 && c.IsIdentity && c.Name == key[0]
+                var identityKey = key.Count == 1 && create.Columns.Any(c => c.IsIdentity && c.Name == key[0]);
+                var columns = create.Columns.Select(c => identityKey && c.Name == key[0]
                     ? Quote(c.Name) + " INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL"
                     : Column(c)).ToList();
-                if (key.Count > 1 || (key.Count == 1 && !create.Columns.Any(c => c.IsIdentity && c.Name == key[0])))
+                if (key.Count > 0 && !identityKey)
                 {
                     columns.Add("PRIMARY KEY (" + string.Join(", ", key.Select(Quote)) + ")");
                 }
