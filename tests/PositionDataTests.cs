@@ -66,6 +66,7 @@ namespace Renrovex.Erz.Tests
         public void SeedWritesTheTwelveSamplePostings()
         {
             Update();
+            Update(); // A second run overwrites the postings instead of adding them again.
 
             using (var context = new Position_dbContext())
             {
